@@ -28,13 +28,12 @@ while ((line = Console.ReadLine()) != null) {
 		String[] pair = word.Split('=', 2);
 		String text = pair.Length == 2 ? pair[1] : "";
 		FieldInfo field = fields.FirstOrDefault(field => field.Name == pair[0]);
+		if (field == null) {
+			mistake = $"{type.Name} has no field '{pair[0]}'";
+			continue;
+		}
 		try {
-			if (field == null) {
-				mistake = $"{type.Name} has no field '{pair[0]}'";
-			}
-			else {
-				writes.Add((field, field.FieldType == typeof(Boolean) ? text switch { "0" => false, "1" => true, _ => throw new FormatException() } : Convert.ChangeType(text, field.FieldType)));
-			}
+			writes.Add((field, field.FieldType == typeof(Boolean) ? text switch { "0" => false, "1" => true, _ => throw new FormatException() } : Convert.ChangeType(text, field.FieldType)));
 		}
 		catch (Exception exception) when (exception is FormatException || exception is OverflowException) {
 			mistake = $"'{text}' is not a value for {field.Name}";
@@ -50,6 +49,6 @@ while ((line = Console.ReadLine()) != null) {
 	}
 	Object[] before = fields.Select(field => field.GetValue(block)).ToArray();
 	cycle.Invoke(block, null);
-	IEnumerable<FieldInfo> changed = fields.Where((field, index) => !Equals(field.GetValue(block), before[index]));
-	Console.WriteLine(time + ":" + String.Concat(changed.Select(field => " " + field.Name + "=" + (field.GetValue(block) is Boolean flag ? (flag ? "1" : "0") : field.GetValue(block)))));
+	Object[] after = fields.Select(field => field.GetValue(block)).ToArray();
+	Console.WriteLine(time + ":" + String.Concat(fields.Select((field, index) => Equals(after[index], before[index]) ? "" : $" {field.Name}={(after[index] is Boolean flag ? (flag ? 1 : 0) : after[index])}")));
 }
