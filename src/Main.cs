@@ -37,9 +37,8 @@ public class Main
 		SF_EDM_V1_00_1.__SF_EDM_V1_00();
 		Main.gbSPLCInErrorFUBEDM1 = SF_EDM_V1_00_1.Error;
 		Main.guiSPLCInDiagFUBEDM1 = SF_EDM_V1_00_1.DiagCode;
-		bool estopOk = SF_EDM_V1_00_1.S_EDM_Out;
-		S_ESTOP_OK = estopOk;
-		Main.gbSPLCInEstopOk = estopOk;
+		S_ESTOP_OK = SF_EDM_V1_00_1.S_EDM_Out;
+		Main.gbSPLCInEstopOk = S_ESTOP_OK;
 		// The emergency stop and weld zone releases share SM2ModuleOk, so a fault on that module
 		// drops both stages.
 		ReleaseDelayed_ESTOP.bSInHwOk = Main.SM2ModuleOk;
@@ -54,32 +53,29 @@ public class Main
 		Main.gbSOuSafetyEStop2 = ReleaseDelayed_ESTOP.bSOuSafeOut;
 		Main.gbSOuMainValve = ReleaseDelayed_ESTOP.bSOuSafeOut;
 		SF_EmergencyStop_V1_00_2.Activate = __CONST_BOOL_1; /* TRUE */
-		// The door stage includes estopOk from this same cycle, so the emergency stop stage must
+		// The door stage includes S_ESTOP_OK from this same cycle, so the emergency stop stage must
 		// run first. An emergency stop drops the door, weld zone and work zone chains together.
-		SF_EmergencyStop_V1_00_2.S_EStopIn = estopOk && Main.gbSInDoorClosed;
+		SF_EmergencyStop_V1_00_2.S_EStopIn = S_ESTOP_OK && Main.gbSInDoorClosed;
 		SF_EmergencyStop_V1_00_2.Reset = Main.gbSPLCOuResetDoor;
 		SF_EmergencyStop_V1_00_2.__SF_EmergencyStop_V1_00();
 		Main.gbSPLCInErrorFUBEStop2 = SF_EmergencyStop_V1_00_2.Error;
 		Main.guiSPLCInDiagFUBEStop2 = SF_EmergencyStop_V1_00_2.DiagCode;
-		bool doorOk = SF_EmergencyStop_V1_00_2.S_EStopOut;
-		Main.gbSPLCInDoorOk = doorOk;
-		S_DOOR_OK = doorOk;
-		bool weldzoneReadback = Main.gbInReadbackWeldzone;
+		Main.gbSPLCInDoorOk = SF_EmergencyStop_V1_00_2.S_EStopOut;
+		S_DOOR_OK = SF_EmergencyStop_V1_00_2.S_EStopOut;
 		SF_EDM_V1_00_2.Activate = __CONST_BOOL_1; /* TRUE */
 		// The gate-closed input enters only at the weld zone control, not at the door stop block.
 		// An open gate drops the weld zone but leaves door OK unchanged.
-		SF_EDM_V1_00_2.S_OutControl = doorOk && Main.gbSInGateClosed;
-		SF_EDM_V1_00_2.S_EDM1 = weldzoneReadback;
-		SF_EDM_V1_00_2.S_EDM2 = weldzoneReadback;
+		SF_EDM_V1_00_2.S_OutControl = S_DOOR_OK && Main.gbSInGateClosed;
+		SF_EDM_V1_00_2.S_EDM1 = Main.gbInReadbackWeldzone;
+		SF_EDM_V1_00_2.S_EDM2 = Main.gbInReadbackWeldzone;
 		SF_EDM_V1_00_2.MonitoringTime = __CONST_TIME_250; /* T#250MS */
 		SF_EDM_V1_00_2.S_StartReset = __CONST_SAFEBOOL_1; /* SAFETRUE */
 		SF_EDM_V1_00_2.Reset = Main.gbSPLCOuResetDoor;
 		SF_EDM_V1_00_2.__SF_EDM_V1_00();
 		Main.gbSPLCInErrorFUBEDM2 = SF_EDM_V1_00_2.Error;
 		Main.guiSPLCInDiagFUBEDM2 = SF_EDM_V1_00_2.DiagCode;
-		bool weldzoneOk = SF_EDM_V1_00_2.S_EDM_Out;
-		S_WELDZONE_OK = weldzoneOk;
-		Main.gbSPLCInWeldzoneOk = weldzoneOk;
+		S_WELDZONE_OK = SF_EDM_V1_00_2.S_EDM_Out;
+		Main.gbSPLCInWeldzoneOk = S_WELDZONE_OK;
 		ReleaseDelayed_Weldzone.bSInHwOk = Main.SM2ModuleOk;
 		ReleaseDelayed_Weldzone.bSInSafeCtrl = S_WELDZONE_OK;
 		ReleaseDelayed_Weldzone.__ReleaseDelayed();
@@ -91,25 +87,23 @@ public class Main
 		Main.gbSOuEnableAxises = ReleaseDelayed_Weldzone.bSOuSafeOut;
 		SF_EmergencyStop_V1_00_3.Activate = __CONST_BOOL_1; /* TRUE */
 		// The work zone needs the emergency stop, the door and both light barriers, but not the
-		// gate. S_DOOR_OK was set above in this cycle and equals doorOk here.
-		SF_EmergencyStop_V1_00_3.S_EStopIn = estopOk && S_DOOR_OK && Main.gbSInLightbarrierOk && Main.gbSInLightbarrier2Ok;
+		// gate.
+		SF_EmergencyStop_V1_00_3.S_EStopIn = S_ESTOP_OK && S_DOOR_OK && Main.gbSInLightbarrierOk && Main.gbSInLightbarrier2Ok;
 		SF_EmergencyStop_V1_00_3.Reset = Main.gbSPLCOuResetWorkzone;
 		SF_EmergencyStop_V1_00_3.__SF_EmergencyStop_V1_00();
 		// Only the error flag of this stage is reported. No diagnostic code is passed on.
 		Main.gbSPLCInErrorFUBEStop3 = SF_EmergencyStop_V1_00_3.Error;
-		bool workzoneReadback = Main.gbInReadbackWorkzone;
 		SF_EDM_V1_00_3.Activate = __CONST_BOOL_1; /* TRUE */
 		SF_EDM_V1_00_3.S_OutControl = SF_EmergencyStop_V1_00_3.S_EStopOut;
-		SF_EDM_V1_00_3.S_EDM1 = workzoneReadback;
-		SF_EDM_V1_00_3.S_EDM2 = workzoneReadback;
+		SF_EDM_V1_00_3.S_EDM1 = Main.gbInReadbackWorkzone;
+		SF_EDM_V1_00_3.S_EDM2 = Main.gbInReadbackWorkzone;
 		SF_EDM_V1_00_3.MonitoringTime = __CONST_TIME_250; /* T#250MS */
 		SF_EDM_V1_00_3.S_StartReset = __CONST_SAFEBOOL_1; /* SAFETRUE */
 		SF_EDM_V1_00_3.Reset = Main.gbSPLCOuResetWorkzone;
 		SF_EDM_V1_00_3.__SF_EDM_V1_00();
 		Main.gbSPLCInErrorFUBEDM3 = SF_EDM_V1_00_3.Error;
-		bool workzoneOk = SF_EDM_V1_00_3.S_EDM_Out;
-		S_WORKZONE_OK = workzoneOk;
-		Main.gbSPLCInWorkzoneOk = workzoneOk;
+		S_WORKZONE_OK = SF_EDM_V1_00_3.S_EDM_Out;
+		Main.gbSPLCInWorkzoneOk = S_WORKZONE_OK;
 		// The work zone release depends on SM3ModuleOk, not on SM2.
 		ReleaseDelayed_Workzone.bSInHwOk = Main.SM3ModuleOk;
 		ReleaseDelayed_Workzone.bSInSafeCtrl = S_WORKZONE_OK;
@@ -118,10 +112,9 @@ public class Main
 		Main.gbSOuSafetyWorkzoneRel2 = ReleaseDelayed_Workzone.bOuRelease;
 		Main.gbSOuSafetyWorkzone1 = ReleaseDelayed_Workzone.bSOuSafeOut;
 		Main.gbSOuSafetyWorkzone2 = ReleaseDelayed_Workzone.bSOuSafeOut;
-		bool closeGateRequest = Main.gbSPLCCloseGate;
 		// Both gate directions depend on SM4ModuleOk.
 		ReleaseDelayed_Close.bSInHwOk = Main.SM4ModuleOk;
-		ReleaseDelayed_Close.bSInSafeCtrl = closeGateRequest && Main.gbSInGateBumper;
+		ReleaseDelayed_Close.bSInSafeCtrl = Main.gbSPLCCloseGate && Main.gbSInGateBumper;
 		ReleaseDelayed_Close.__ReleaseDelayed();
 		Main.gbSOuCloseGateRel = ReleaseDelayed_Close.bOuRelease;
 		Main.gbSOuCloseGate = ReleaseDelayed_Close.bSOuSafeOut;
@@ -129,7 +122,7 @@ public class Main
 		// This condition is the exact negation of the close condition, so each cycle exactly one
 		// of the close and open requests is true. For example, a close request with the bumper
 		// true gives close; if the bumper drops to false, the gate falls back to open.
-		ReleaseDelayed_Open.bSInSafeCtrl = !closeGateRequest || !Main.gbSInGateBumper;
+		ReleaseDelayed_Open.bSInSafeCtrl = !Main.gbSPLCCloseGate || !Main.gbSInGateBumper;
 		ReleaseDelayed_Open.__ReleaseDelayed();
 		Main.gbSOuOpenGateRel = ReleaseDelayed_Open.bOuRelease;
 		Main.gbSOuOpenGate = ReleaseDelayed_Open.bSOuSafeOut;
@@ -246,7 +239,7 @@ public class Main
 	[__Field(FieldType.SafeInVar, 0, 24, 3, false)]
 	public static bool SM4ModuleOk;
 	/// <summary>
-	/// These instance fields mirror the local stage results within the cycle.
+	/// These instance fields hold the result of each stage within the cycle.
 	/// </summary>
 	[__Field(FieldType.LOCAL, 0, 0, 0, false)]
 	public bool S_ESTOP_OK;
